@@ -1,0 +1,29 @@
+/*
+ * Read-only shape of a Play Games event: id, name, description, image URL, an unsigned current
+ * count, and whether it is hidden or revealed.
+ */
+using GooglePlayGames.BasicApi;
+
+namespace GooglePlayGames.BasicApi.Events
+{
+    public enum EventVisibility
+    {
+        Hidden = 1,
+        Revealed = 2
+    }
+
+    public interface IEvent
+    {
+        string Id { get; }
+
+        string Name { get; }
+
+        string Description { get; }
+
+        string ImageUrl { get; }
+
+        ulong CurrentCount { get; }
+
+        EventVisibility Visibility { get; }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class MenuItemReplay : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	private void OnObjectTouch(Vector3 touchData)
+	{
+		Debug.Log("MenuItemReplay=" + touchData.z);
+		
+		transform.root.gameObject.SendMessage("OnButtonPressed", 1);
+		
+	}
+	
+
+}

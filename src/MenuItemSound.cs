@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class MenuItemSound : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	private void OnObjectTouch(Vector3 touchData)
+	{
+		Debug.Log("MenuItemSound=" + touchData.z);
+		
+		transform.root.gameObject.SendMessage("OnButtonPressed", 4);
+		
+	}	
+}
