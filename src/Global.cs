@@ -72,7 +72,7 @@ public static class Global
 			return;
 		}
 
-		string idLeaderboard = "YOUR_LEADERBOARD_ID";
+		string idLeaderboard = GooglePlayCCN.leaderboard_the_best;
 
 		Social.ReportScore(score, idLeaderboard, (bool success) => { Debug.Log("ReportScore="+success);});
 	}

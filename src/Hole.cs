@@ -3,6 +3,11 @@ using UnityEngine;
 
 public class Hole : MonoBehaviour
 {
+	// z of the touch that CheckInput sends with OnObjectTouch
+	public enum SwipeDir { TAP = 0, UP = 1 }
+	// delay in frames passed to StartShake
+	public enum ShakeDir { LEFT, DOWN }
+
 	public Sprite[] m_daikonSprites = null;
 	public Sprite[] m_daikonKingSprites = null;
 	public Sprite[] m_daikonClockSprites = null;
@@ -138,9 +143,9 @@ public class Hole : MonoBehaviour
 
 	public void SetRoleType(int type)
 	{
-		if (type == Info.HOLETYPE.DAIKON_CLOCKWORK)
+		if (type == ROLETYPE.DAIKONCLOCK)
 		{
-			type = Info.HOLETYPE.DAIKON_KING;
+			type = ROLETYPE.DAIKONKING;
 		}
 
 		m_roleType = type;
@@ -187,7 +192,7 @@ public class Hole : MonoBehaviour
 
 		switch (m_roleType)
 		{
-		case Info.HOLETYPE.DAIKON:
+		case ROLETYPE.DAIKON:
 
 			switch (Global.m_gameLevel)
 			{
@@ -216,7 +221,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_daikonSprites, ROLECTRLCODE.m_daikonCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.DAIKON_KING:
+		case ROLETYPE.DAIKONKING:
 
 			switch (Global.m_gameLevel)
 			{
@@ -240,7 +245,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_daikonKingSprites, ROLECTRLCODE.m_daikonKingCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.DAIKON_CLOCKWORK:
+		case ROLETYPE.DAIKONCLOCK:
 
 			switch (Global.m_gameLevel)
 			{
@@ -263,7 +268,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_daikonClockSprites, ROLECTRLCODE.m_daikonClockCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.DAIKON_GLOVE:
+		case ROLETYPE.DAIKONGLOVE:
 
 			switch (Global.m_gameLevel)
 			{
@@ -286,7 +291,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_daikonGloveSprites, ROLECTRLCODE.m_daikonGloveCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.PINEAPPLE:
+		case ROLETYPE.PINEAPPLE:
 
 			switch (Global.m_gameLevel)
 			{
@@ -309,7 +314,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_pineappleSprites, ROLECTRLCODE.m_pineappleCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.CACTUS:
+		case ROLETYPE.CACTUS:
 
 			switch (Global.m_gameLevel)
 			{
@@ -332,7 +337,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_cactusSprites, ROLECTRLCODE.m_cactusCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.BOMB:
+		case ROLETYPE.BOMB:
 
 			switch (Global.m_gameLevel)
 			{
@@ -356,7 +361,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_bombSprites, ROLECTRLCODE.m_bombCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.MOLE:
+		case ROLETYPE.MOLE:
 
 			switch (Global.m_gameLevel)
 			{
@@ -386,7 +391,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_moleSprites, ROLECTRLCODE.m_moleCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.GOLDERN_DAIKON:
+		case ROLETYPE.GOLDENDAIKON:
 
 			switch (Global.m_gameLevel)
 			{
@@ -409,7 +414,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_goldernDaikonSprites, ROLECTRLCODE.m_goldernDaikonCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.CARROT:
+		case ROLETYPE.CARROT:
 
 			switch (Global.m_gameLevel)
 			{
@@ -433,7 +438,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_carrotSprites, ROLECTRLCODE.m_carrotCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.CARROT_KING: // glove carrot
+		case ROLETYPE.CARROTKING: // glove carrot
 
 			switch (Global.m_gameLevel)
 			{
@@ -457,7 +462,7 @@ public class Hole : MonoBehaviour
 			m_cAnim.Init(transform, m_renderer, m_carrotKingSprites, ROLECTRLCODE.m_carrotKingCodes, 1, 1, 1, 1, 1, 1);
 			break;
 			
-		case Info.HOLETYPE.GOLDERN_MOLE:
+		case ROLETYPE.GOLDENMOLE:
 
 			switch (Global.m_gameLevel)
 			{
@@ -542,7 +547,7 @@ public class Hole : MonoBehaviour
 			m_goBackTime -= Time.deltaTime;
 			if (m_goBackTime <= 0)
 			{
-				if (m_roleType == Info.HOLETYPE.GOLDERN_DAIKON)
+				if (m_roleType == ROLETYPE.GOLDENDAIKON)
 				{
 					StartGoBack(2f);
 				}
@@ -589,9 +594,9 @@ public class Hole : MonoBehaviour
 			
 			Reset();
 			
-			if (prev_roleType == Info.HOLETYPE.DAIKON || prev_roleType == Info.HOLETYPE.DAIKON_KING || prev_roleType == Info.HOLETYPE.CARROT || prev_roleType == Info.HOLETYPE.CARROT_KING)
+			if (prev_roleType == ROLETYPE.DAIKON || prev_roleType == ROLETYPE.DAIKONKING || prev_roleType == ROLETYPE.CARROT || prev_roleType == ROLETYPE.CARROTKING)
 			{
-				SetRoleType(Info.HOLETYPE.MOLE);
+				SetRoleType(ROLETYPE.MOLE);
 				m_showUpDelay = 10 / 33f;
 			}
 		}
@@ -730,7 +735,7 @@ public class Hole : MonoBehaviour
 			return;
 		}
 
-		if (m_roleType == Info.HOLETYPE.NONE || m_bGoBack == true)
+		if (m_roleType == ROLETYPE.EMPTY || m_bGoBack == true)
 		{
 			m_touchSwipeDir = -1;
 

@@ -271,7 +271,7 @@ public class MainGame : MonoBehaviour{
 			m_currentHole=go.GetComponent<Hole>();
 			m_bEmptyHoles[emptyHoleNo]=false;
 			switch(m_currentHole.m_roleType){
-			case (int)Hole.Role.NONE:
+			case ROLETYPE.EMPTY:
 				m_bEmptyHoles[emptyHoleNo]=true;
 				m_emptyHoleCount++;
 				break;
@@ -354,7 +354,7 @@ public class MainGame : MonoBehaviour{
 				m_currentHole.StartShake((int)Hole.ShakeDir.DOWN);
 				EventPlayerTap();
 			}
-			else if(m_currentHole.m_roleType==(int)Hole.Role.DAIKONCAT
+			else if(m_currentHole.m_roleType==ROLETYPE.MOLE
 			 		&&Global.m_gameLevel!=0
 					&&m_currentHole.m_bShowUpComplete
 					&&m_currentHole.m_attackTime>0.0f
@@ -366,7 +366,7 @@ public class MainGame : MonoBehaviour{
 					m_bMoleScratching=true;
 				}
 			}
-			else if(m_currentHole.m_roleType==(int)Hole.Role.BOMB
+			else if(m_currentHole.m_roleType==ROLETYPE.BOMB
 					&&m_currentHole.m_bShowUpComplete
 					&&m_currentHole.m_attackTime>0.0f
 					&&!m_bExplode
@@ -392,13 +392,13 @@ public class MainGame : MonoBehaviour{
 			m_currentHole.m_cAnim.Start((int)Role.Anim.PULLOUT);//roleがプレイヤーに向けて飛び出す
 			m_currentHole.StartPullOut();
 			switch(m_currentHole.m_roleType){
-			case (int)Hole.Role.DAIKONCAT:
+			case ROLETYPE.MOLE:
 				break;
-			case (int)Hole.Role.BOMB:
+			case ROLETYPE.BOMB:
 				m_soundEffects.Play_GetRidOf();
 				break;
-			case (int)Hole.Role.MUSHROOM:
-			case (int)Hole.Role.PEEP:
+			case ROLETYPE.DAIKONCLOCK:
+			case ROLETYPE.DAIKONGLOVE:
 				m_soundEffects.Play_GotItem();
 				break;
 			default:
@@ -412,7 +412,7 @@ public class MainGame : MonoBehaviour{
 			if(!m_currentHole.m_bPullOut){
 				//roleがプレイヤーに向かって飛びだしていって無くなる
 
-				if(m_currentHole.m_roleType==(int)Hole.Role.DAIKONCAT){
+				if(m_currentHole.m_roleType==ROLETYPE.MOLE){
 					EventBittenByMole();
 				}
 				else{
@@ -428,7 +428,7 @@ public class MainGame : MonoBehaviour{
 
 					switch(m_currentHole.m_roleType){
 		
-					case (int)Hole.Role.RUTILATED_QUARTZ:
+					case ROLETYPE.DAIKON:
 						role.m_eventNo=3;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
@@ -436,7 +436,7 @@ public class MainGame : MonoBehaviour{
 						PopUpScore(1,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 				
-					case (int)Hole.Role.CACTUS:
+					case ROLETYPE.DAIKONKING:
 						role.m_eventNo=4;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
@@ -444,28 +444,28 @@ public class MainGame : MonoBehaviour{
 						PopUpScore(3,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 
-					case (int)Hole.Role.MUSHROOM:
+					case ROLETYPE.DAIKONCLOCK:
 						role.m_eventNo=7;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
 						break;
 
-					case (int)Hole.Role.PEEP:
+					case ROLETYPE.DAIKONGLOVE:
 						role.m_eventNo=8;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
 						break;
 
-					case (int)Hole.Role.BOMB:
+					case ROLETYPE.BOMB:
 						role.m_eventNo=17;//吹き飛ばし
 						traceV.x=1.0f;
 						traceV.y=2.1f;
 						rotatePointToPoint=-720.0f;
 						break;
 
-					case (int)Hole.Role.SUNFLOWER:
+					case ROLETYPE.CARROT:
 						role.m_eventNo=5;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
@@ -473,7 +473,7 @@ public class MainGame : MonoBehaviour{
 						PopUpScore(2,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 
-					case (int)Hole.Role.TULIP:
+					case ROLETYPE.CARROTKING:
 						role.m_eventNo=6;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
@@ -491,21 +491,21 @@ public class MainGame : MonoBehaviour{
 		case 20://tap
 			m_currentHole.m_cAnim.Start((int)Role.Anim.BACK1);
 			switch(m_currentHole.m_roleType){
-			case (int)Hole.Role.MUSHROOM:
-			case (int)Hole.Role.PEEP:
+			case ROLETYPE.DAIKONCLOCK:
+			case ROLETYPE.DAIKONGLOVE:
 				m_soundEffects.Play_Hit();
 				break;
-			case (int)Hole.Role.DAIKONCAT:
+			case ROLETYPE.MOLE:
 				m_soundEffects.Play_MoleHit();
 				break;
-			case (int)Hole.Role.MOLE:
+			case ROLETYPE.GOLDENMOLE:
 				AddScoreTemp(10);
 				m_plus10.SetPosition(new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.4f,0.0f));
 				m_plus10.m_cAnim.Start((int)Role.Anim.PLUS10);
 				m_soundEffects.Play_MoleHit();
 				break;
-			case (int)Hole.Role.BIGCACTUS:
-			case (int)Hole.Role.SMALLCACTUS:
+			case ROLETYPE.PINEAPPLE:
+			case ROLETYPE.CACTUS:
 				m_soundEffects.Play_CactusHit();
 				break;
 			default:
@@ -570,13 +570,13 @@ public class MainGame : MonoBehaviour{
 		}
 		
 		switch(m_currentHole.m_roleType){
-		case (int)Hole.Role.BIGCACTUS:
-		case (int)Hole.Role.SMALLCACTUS:
+		case ROLETYPE.PINEAPPLE:
+		case ROLETYPE.CACTUS:
 			StartPullHurt();
 			break;
-		case (int)Hole.Role.BOMB:
+		case ROLETYPE.BOMB:
 			break;
-		case (int)Hole.Role.HOLE:
+		case ROLETYPE.GOLDENDAIKON:
 			if(m_bBonus){
 				m_bonusPullCount++;
 				if(m_bonusPullCount>99){
@@ -590,11 +590,11 @@ public class MainGame : MonoBehaviour{
 
 	void EventTapCount(){
 		switch(m_currentHole.m_roleType){
-		case (int)Hole.Role.RUTILATED_QUARTZ:
+		case ROLETYPE.DAIKON:
 			AddScoreTemp(-3);
 			PopUpScore(-3,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
 			break;
-		case (int)Hole.Role.CACTUS:
+		case ROLETYPE.DAIKONKING:
 			AddScoreTemp(-9);
 			PopUpScore(-9,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
 			break;
@@ -607,7 +607,7 @@ public class MainGame : MonoBehaviour{
 		m_player.SetPosition(new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 		m_player.m_cAnim.Start((int)Player.Anim.TAP);
 		switch(m_currentHole.m_roleType){
-		case (int)Hole.Role.BOMB:
+		case ROLETYPE.BOMB:
 			StartExplode();
 			m_soundEffects.Play_BombHit();
 			break;
@@ -635,7 +635,7 @@ public class MainGame : MonoBehaviour{
 	}
 
 	void EventShowUpComplete(){
-		if(m_currentHole.m_roleType==(int)Hole.Role.HOLE&&!m_bBonusZoomed){
+		if(m_currentHole.m_roleType==ROLETYPE.GOLDENDAIKON&&!m_bBonusZoomed){
 			m_bBonusZoomed=true;
 			Global.m_bHalt=true;
 			m_cameraRemote.StartZoom(new Vector3(m_currentHole.transform.position.x,m_currentHole.transform.position.y,m_currentHole.transform.position.z));
@@ -733,7 +733,7 @@ public class MainGame : MonoBehaviour{
 		int cnt=0;
 		foreach(GameObject go in m_holeList){
 			Hole hole=go.GetComponent<Hole>();
-			if(hole.m_roleType==(int)Hole.Role.NONE){
+			if(hole.m_roleType==ROLETYPE.EMPTY){
 				cnt++;
 			}
 		}
@@ -1052,7 +1052,7 @@ public class MainGame : MonoBehaviour{
 	}
 
 	void GetLevelDataTraining(){
-		int[] levelData={(int)Hole.Role.RUTILATED_QUARTZ,(int)Hole.Role.DAIKONCAT};
+		int[] levelData={ROLETYPE.DAIKON,ROLETYPE.MOLE};
 		if(m_emptyHoleCount==9&&m_levelDataIndexTraining<levelData.Length){
 			Hole hole=m_holeList[4].GetComponent<Hole>();
 			hole.SetRoleType(levelData[m_levelDataIndexTraining++]);
@@ -1108,7 +1108,7 @@ public class MainGame : MonoBehaviour{
 		}
 		foreach(GameObject go in m_holeList){
 			Hole hole=go.GetComponent<Hole>();
-			if(hole.m_roleType==(int)Hole.Role.HOLE){
+			if(hole.m_roleType==ROLETYPE.GOLDENDAIKON){
 				return;
 			}
 		}
@@ -1116,7 +1116,7 @@ public class MainGame : MonoBehaviour{
 			int i= UnityEngine.Random.Range(0,9);
 			if(m_bEmptyHoles[i]){
 				Hole hole=m_holeList[i].GetComponent<Hole>();
-				hole.SetRoleType((int)Hole.Role.HOLE);
+				hole.SetRoleType(ROLETYPE.GOLDENDAIKON);
 				hole.m_showUpDelay=0.030303031f;
 				break;
 			}
@@ -1142,21 +1142,21 @@ public class MainGame : MonoBehaviour{
 					case 2:	
 						break;//Hole->Swipe(Blank)
 					case 3:
-						AddScoreTemp(1);//RUTILATED_QUARTZ
+						AddScoreTemp(1);//DAIKON
 						break;
 					case 4:	
-						AddScoreTemp(3);//CACTUS
+						AddScoreTemp(3);//DAIKONKING
 						break;
 					case 5:	
-						AddScoreTemp(2);//SUNFLOWER
+						AddScoreTemp(2);//CARROT
 						break;
 					case 6:	
-						AddScoreTemp(4);//TULIP
+						AddScoreTemp(4);//CARROTKING
 						break;
 					case 7:
-						break;//MUSHROOM
+						break;//DAIKONCLOCK
 					case 8:
-						m_itemGlove.StartWork();//PEEP
+						m_itemGlove.StartWork();//DAIKONGLOVE
 						m_soundEffects.Play_Heal();
 						break;
 					case 17:

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class Player : MonoBehaviour {
 
+	// label numbers of ROLECTRLCODE.m_playerCodes
+	public enum Anim { TAP = 3, SWIPEUP, WITHGLOVE, SWIPEUPDAMAGED, DAMAGED2, BITEHURT, WITHGLOVEBITEHURT }
+
 	public Sprite[] m_playerSprites;
 	
 	private bool 	m_bShake;

@@ -1,6 +1,10 @@
 using UnityEngine;
 
 public class Role : MonoBehaviour {
+	// label numbers of the role codes; label 0 is the show-up
+	public enum Anim { PULL = 1, HIT, PULLOUT, BACK1, BACK2, ATTACK, MOVEUPDOWN, MOVEOUT, SWIPEDOWN, SWIPEUP, PLUS10 }
+	// values the mole's ATTACK sends with SIGNAL
+	public enum Signal { SECOND, THIRD }
 	Sprite[]	m_roleSprites;
 	[HideInInspector]
 	public int m_eventNo;					//何かのイベントを発生させたいとき
