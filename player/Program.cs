@@ -92,7 +92,7 @@ public static class Host
                 line.Append(" sprite " + sprite.sprite.name + At(camera, go.transform.position));
             foreach (Collider2D collider in go.GetComponents<Collider2D>())
             {
-                if (!collider.enabled) continue;
+                if (!collider.enabled || (collider is BoxCollider2D b && (b.size.x == 0f || b.size.y == 0f))) continue;
                 BoxCollider2D box = collider as BoxCollider2D;
                 Vector3 scale = go.transform.lossyScale;
                 line.Append(box != null
