@@ -43,11 +43,12 @@ public abstract class GameTest : IDisposable
     protected static void Wait(float seconds) { Host.Run(FormattableString.Invariant($"wait {seconds}")); }
 
     // Steps frames until the condition holds; fails after the given game time.
-    protected static void WaitUntil(Func<bool> condition, float seconds = 20f)
+    protected void WaitUntil(Func<bool> condition, float seconds = 20f)
     {
         for (int frames = (int)(seconds * 33f); !condition(); frames--)
         {
-            Assert.True(frames > 0, "waited too long");
+            string output = Output.ToString();
+            Assert.True(frames > 0, "waited too long; the last output:\n" + output.Substring(Math.Max(0, output.Length - 3000)));
             EngineHost.Step();
         }
     }
@@ -59,7 +60,9 @@ public abstract class GameTest : IDisposable
 
     protected static GameObject FindObject(string path)
     {
-        return EngineHost.SceneObjects.First(go => go.transform.parent == null && go.name == path.Split('/')[0]).transform.Find(string.Join("/", path.Split('/').Skip(1))).gameObject;
+        string[] names = path.Split('/');
+        Transform root = EngineHost.SceneObjects.First(go => go.transform.parent == null && go.name == names[0]).transform;
+        return names.Length == 1 ? root.gameObject : root.Find(string.Join("/", names.Skip(1))).gameObject;
     }
 
     // A click (swipe up) or right click (tap) on the centre of the object's collider.
@@ -98,7 +101,7 @@ public abstract class GameTest : IDisposable
     }
 
     // Puts the role in the hole, as MainGame deals it, and waits until it has shown up.
-    protected static Hole Place(int holeNo, int roleType)
+    protected Hole Place(int holeNo, int roleType)
     {
         Hole hole = HoleNo(holeNo);
         hole.Reset();
