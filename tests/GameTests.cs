@@ -170,4 +170,98 @@ public class GameTests : GameTest
         Assert.Equal(GAMELEVEL.BEGINNER, Global.m_gameLevel);
         Assert.False(FindObject("BonusHeal").activeSelf);
     }
+
+    [Fact]
+    public void PauseThenResume()
+    {
+        StartPlaying();
+        Click(Find<Pause>());
+        GameObject resume = FindObject("MenuPause/Resume");
+        WaitUntil(() => resume.GetComponent<BoxCollider2D>().enabled, 3f);
+        Assert.True(Global.m_bPause);
+        Assert.True(Find<DarkScreen>().GetComponent<SpriteRenderer>().enabled);
+
+        Click(resume.transform);
+        Wait(0.5f);
+        Assert.False(Global.m_bPause);
+        Assert.False(resume.GetComponent<BoxCollider2D>().enabled);
+        Assert.True(Find<Pause>().GetComponent<SpriteRenderer>().enabled);
+    }
+
+    [Fact]
+    public void PauseThenMainReturnsToTitle()
+    {
+        StartPlaying();
+        Click(Find<Pause>());
+        GameObject main = FindObject("MenuPause/Main");
+        WaitUntil(() => main.GetComponent<BoxCollider2D>().enabled, 3f);
+        Click(main.transform);
+        Wait(0.5f);
+        Assert.Equal("Title", EngineHost.CurrentScene);
+    }
+
+    private void LoseTheGame()
+    {
+        Click(Place(4, ROLETYPE.BOMB), tap: true);
+        WaitUntil(() => Global.m_bGameOver, 10f);
+    }
+
+    [Fact]
+    public void GameOverThenReplayThenMain()
+    {
+        MainGame game = StartPlaying();
+        Click(Place(3, ROLETYPE.DAIKON));
+        LoseTheGame();
+        GameObject replay = FindObject("MenuGameOver/Replay");
+        WaitUntil(() => replay.GetComponent<BoxCollider2D>().enabled, 5f);
+        Click(replay.transform);
+        WaitUntil(() => Get<int>(game, "m_mainBranch") == 1, 5f);
+        Assert.False(Global.m_bGameOver);
+        Assert.Equal(3, Get<int>(game, "m_live"));
+        Assert.Equal(0, Get<int>(game, "m_score"));
+
+        LoseTheGame();
+        GameObject main = FindObject("MenuGameOver/Main");
+        WaitUntil(() => main.GetComponent<BoxCollider2D>().enabled, 5f);
+        Click(main.transform);
+        Wait(0.5f);
+        Assert.Equal("Title", EngineHost.CurrentScene);
+    }
+
+    [Fact]
+    public void GameOverShowsTheAdOnceTheAdCountRunsOut()
+    {
+        StartPlaying();
+        Global.m_adsCount = 1;
+        LoseTheGame();
+        WaitUntil(() => EngineHost.CurrentScene == "UnityAds", 5f);
+        WaitUntil(() => EngineHost.CurrentScene == "Game", 1f);
+        Assert.InRange(Global.m_adsCount, 4, 6);
+    }
+
+    [Fact]
+    public void TheHiScoreIsSavedReadBackAndPostedWhenSignedIn()
+    {
+        MainGame game = StartPlaying();
+        Social.localUser.Authenticate(success => { });
+        Click(Place(4, ROLETYPE.DAIKON));
+        WaitUntil(() => Global.m_hiScore == 1, 3f);
+        Assert.Contains("leaderboard: " + GooglePlayCCN.leaderboard_the_best + " best 1", Output.ToString());
+
+        EngineHost.Reset();
+        Global.m_hiScore = 0;
+        Start("Game");
+        Wait(0.1f);
+        Assert.Equal(1, Global.m_hiScore);
+        Assert.Equal("1", FindObject("HiScore/Digit0").GetComponent<SpriteRenderer>().sprite.name);
+    }
+
+    [Fact]
+    public void TheBackKeyReturnsToTitle()
+    {
+        StartPlaying();
+        Do("key Escape");
+        Wait(0.1f);
+        Assert.Equal("Title", EngineHost.CurrentScene);
+    }
 }
