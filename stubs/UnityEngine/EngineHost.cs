@@ -291,7 +291,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsNotSerialized || field.IsInitOnly) continue;
+                    if (field.IsDefined(typeof(NonSerializedAttribute), false) || field.IsInitOnly) continue;
                     if (t.Assembly != engine && (!field.IsPublic || !Serializable(field.FieldType))) continue;
                     field.SetValue(copy, CopyValue(field.GetValue(source), map));
                 }
