@@ -19,65 +19,12 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    public static int[] m_daikonKingCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_daikonClockCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_daikonGloveCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_pineappleCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_cactusCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
+    // The other roles in holes play the same codes with their own sprites.
+    public static int[] m_daikonKingCodes = m_daikonCodes;
+    public static int[] m_daikonClockCodes = m_daikonCodes;
+    public static int[] m_daikonGloveCodes = m_daikonCodes;
+    public static int[] m_pineappleCodes = m_daikonCodes;
+    public static int[] m_cactusCodes = m_daikonCodes;
 
     // Bomb sprites: 0 idle, 1 blink, 2 and 3 burning fuse.
     public static int[] m_bombCodes = new int[]
@@ -124,41 +71,9 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    public static int[] m_carrotCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_carrotKingCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
-
-    public static int[] m_goldernMoleCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 0, 30, 60, 1, 4, CTRLCODE.LOOP, -1,            // 0 show-up and idle
-        CTRLCODE.LABEL, 2, 3, 0, 2, 2, 3, CTRLCODE.GOTOLABEL, 0, 0, 1,    // 1 PULL
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.GOTOLABEL, 0, 0, 1,                // 2 HIT
-        CTRLCODE.LABEL, 2, 33, CTRLCODE.LOOP, -1,                         // 3 PULLOUT
-        CTRLCODE.LABEL, 3, 8, CTRLCODE.HALT,                              // 4 BACK1
-        CTRLCODE.LABEL, 3, 33, CTRLCODE.LOOP, -1,                         // 5 BACK2
-        CTRLCODE.LABEL,                                                   // 6 ATTACK: unused
-        CTRLCODE.END
-    };
+    public static int[] m_carrotCodes = m_daikonCodes;
+    public static int[] m_carrotKingCodes = m_daikonCodes;
+    public static int[] m_goldernMoleCodes = m_daikonCodes;
 
     // Played with the mole's sprites (only 0 to 3, which every hole role has).
     public static int[] m_moleBiteCodes = new int[]
@@ -262,13 +177,7 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    public static int[] m_menuItem02Codes = new int[]
-    {
-        CTRLCODE.LABEL, CTRLCODE.ALPHA, 30, 0, 2, CTRLCODE.ALPHA, 65, 0, 2, // 0 appears
-            CTRLCODE.ALPHA, 100, 0, 2, CTRLCODE.HALT,
-        CTRLCODE.LABEL, 1, 6, CTRLCODE.HALT,                              // 1 pressed
-        CTRLCODE.END
-    };
+    public static int[] m_menuItem02Codes = m_menuItem01Codes;
 
     // Title menu: sprites 0 normal, 1 pressed; music and sound add 2 off, 3 off pressed.
     public static int[] m_menuItemGame1Codes = new int[]
@@ -278,12 +187,7 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    public static int[] m_menuItemGame2Codes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 1, CTRLCODE.HALT,                              // 0 idle
-        CTRLCODE.LABEL, 1, 6, CTRLCODE.HALT,                              // 1 pressed
-        CTRLCODE.END
-    };
+    public static int[] m_menuItemGame2Codes = m_menuItemGame1Codes;
 
     public static int[] m_menuItemMusicCodes = new int[]
     {
@@ -294,29 +198,9 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    public static int[] m_menuItemSoundCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 1, CTRLCODE.HALT,                              // 0 on
-        CTRLCODE.LABEL, 1, 6, CTRLCODE.HALT,                              // 1 on, pressed
-        CTRLCODE.LABEL, 2, 1, CTRLCODE.HALT,                              // 2 off
-        CTRLCODE.LABEL, 3, 6, CTRLCODE.HALT,                              // 3 off, pressed
-        CTRLCODE.END
-    };
-
-    public static int[] m_menuItemLeaderboardCodes = new int[]
-    {
-        CTRLCODE.LABEL, 0, 1, CTRLCODE.HALT,                              // 0 idle
-        CTRLCODE.LABEL, 1, 6, CTRLCODE.HALT,                              // 1 pressed
-        CTRLCODE.END
-    };
-
-    public static int[] m_buttonMainCodes = new int[]
-    {
-        CTRLCODE.LABEL, CTRLCODE.ALPHA, 30, 0, 2, CTRLCODE.ALPHA, 65, 0, 2, // 0 appears
-            CTRLCODE.ALPHA, 100, 0, 2, CTRLCODE.HALT,
-        CTRLCODE.LABEL, 1, 6, CTRLCODE.HALT,                              // 1 pressed
-        CTRLCODE.END
-    };
+    public static int[] m_menuItemSoundCodes = m_menuItemMusicCodes;
+    public static int[] m_menuItemLeaderboardCodes = m_menuItemGame1Codes;
+    public static int[] m_buttonMainCodes = m_menuItem01Codes;
 
     public static int[] m_comingSoonCodes = new int[]
     {
@@ -324,11 +208,11 @@ public static class ROLECTRLCODE
         CTRLCODE.END
     };
 
-    // Tip sprites: 0 and 1 tap prompt, 2 and 3 swipe prompt, 4 and 5 shake prompt.
+    // Tip sprites: 0 and 1 swipe-up prompt, 2 and 3 tap prompt, 4 and 5 shake prompt.
     public static int[] m_tipCodes = new int[]
     {
-        CTRLCODE.LABEL, 0, 10, 1, 10, CTRLCODE.LOOP, -1,                  // 0 tap
-        CTRLCODE.LABEL, 2, 10, 3, 10, CTRLCODE.LOOP, -1,                  // 1 swipe
+        CTRLCODE.LABEL, 0, 10, 1, 10, CTRLCODE.LOOP, -1,                  // 0 swipe up (pull the daikon)
+        CTRLCODE.LABEL, 2, 10, 3, 10, CTRLCODE.LOOP, -1,                  // 1 tap (hit the mole)
         CTRLCODE.LABEL, 4, 10, 5, 10, CTRLCODE.LOOP, -1,                  // 2 shake
         CTRLCODE.END
     };
