@@ -156,7 +156,7 @@ namespace UnityEngine
         // Input for the next frame.
         public static void Touch(TouchPhase phase, Vector2 position)
         {
-            Input.s_touches.Add(new Touch { fingerId = 0, phase = phase, position = position });
+            Input.s_touches.Add(new Touch { phase = phase, position = position });
         }
 
         public static void KeyDown(KeyCode key) { Input.s_keysDown.Add(key); }

@@ -6,11 +6,10 @@ namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-    public enum KeyCode { None, Escape, Home, Menu, Mouse0, Mouse1, Mouse2 }
+    public enum KeyCode { None, Escape, Home, Menu, Mouse0, Mouse1 }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }

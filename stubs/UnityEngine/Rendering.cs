@@ -22,11 +22,7 @@ namespace UnityEngine
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // Each renderer has its own material, as the engine gives on first use.
-        public Material material
-        {
-            get { return m_material ?? (m_material = new Material()); }
-            set { m_material = value; }
-        }
+        public Material material { get { return m_material ?? (m_material = new Material()); } }
     }
 
     public class SpriteRenderer : Renderer
@@ -55,12 +51,6 @@ namespace UnityEngine
         private readonly Dictionary<string, Color> m_colors = new Dictionary<string, Color>();
 
         public void SetColor(string propertyName, Color color) { m_colors[propertyName] = color; }
-
-        public Color GetColor(string propertyName)
-        {
-            Color color;
-            return m_colors.TryGetValue(propertyName, out color) ? color : Color.white;
-        }
     }
 
     public class Mesh : Object
@@ -82,11 +72,7 @@ namespace UnityEngine
         [NonSerialized] private Mesh m_mesh;
 
         // Each filter has its own mesh, as the engine gives on first use.
-        public Mesh mesh
-        {
-            get { return m_mesh ?? (m_mesh = new Mesh()); }
-            set { m_mesh = value; }
-        }
+        public Mesh mesh { get { return m_mesh ?? (m_mesh = new Mesh()); } }
     }
 
     public class ParticleSystem : Component

@@ -37,10 +37,6 @@ namespace UnityEngine
 
         public Transform root { get { return m_parent == null ? this : m_parent.root; } }
 
-        public int childCount { get { return m_children.Count; } }
-
-        public Transform GetChild(int index) { return m_children[index]; }
-
         // Finds a child by name, or by a path of names such as "a/b"; inactive children too.
         public Transform Find(string name)
         {
