@@ -92,13 +92,12 @@ public static class Host
                 line.Append(" sprite " + sprite.sprite.name + At(camera, go.transform.position));
             foreach (Collider2D collider in go.GetComponents<Collider2D>())
             {
-                if (!collider.enabled || (collider is BoxCollider2D b && (b.size.x == 0f || b.size.y == 0f))) continue;
-                BoxCollider2D box = collider as BoxCollider2D;
-                Vector3 scale = go.transform.lossyScale;
-                line.Append(box != null
-                    ? string.Format(CultureInfo.InvariantCulture, " box {0:F2}x{1:F2}", box.size.x * Math.Abs(scale.x), box.size.y * Math.Abs(scale.y))
-                    : string.Format(CultureInfo.InvariantCulture, " circle {0:F2}", ((CircleCollider2D)collider).radius * Math.Max(Math.Abs(scale.x), Math.Abs(scale.y))));
-                line.Append(At(camera, collider.transform.position + collider.transform.rotation * Vector3.Scale(scale, collider.center)));
+                Bounds bounds = collider.bounds;
+                if (!collider.enabled || bounds.size.x == 0f || bounds.size.y == 0f) continue;
+                line.Append(collider is BoxCollider2D
+                    ? string.Format(CultureInfo.InvariantCulture, " box {0:F2}x{1:F2}", bounds.size.x, bounds.size.y)
+                    : string.Format(CultureInfo.InvariantCulture, " circle {0:F2}", bounds.size.x / 2f));
+                line.Append(At(camera, bounds.center));
             }
             if (line.Length == 0) continue;
             string path = go.name;

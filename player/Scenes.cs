@@ -181,28 +181,24 @@ public static class Scenes
         game.m_pause = pause;
 
         // The menus show over the board; their buttons lie in the bottom strip, below the holes.
-        GameObject menuPauseObject = Make("MenuPause", 0f, 0f);
+        GameObject menuPauseObject = MakeMenu("MenuPause", "Pause", "Resume", -1.6f);
+        menuPauseObject.transform.Find("Resume").gameObject.AddComponent<MenuItemResume>();
         MenuPause menuPause = menuPauseObject.AddComponent<MenuPause>();
         menuPause.m_pauseSprites = MakeSprites("pauseTitle", ROLECTRLCODE.m_menuTitleCodes, 1f, 0.3f);
         menuPause.m_resumeSprites = MakeSprites("resume", ROLECTRLCODE.m_menuItem01Codes, 0.8f, 0.2f);
         menuPause.m_mainSprites = MakeSprites("main", ROLECTRLCODE.m_menuItem02Codes, 0.8f, 0.2f);
         menuPause.m_darkScreen = darkScreen;
         menuPause.m_soundEffects = soundEffects;
-        Make("Pause", 0f, 1f, menuPauseObject).AddComponent<SpriteRenderer>();
-        Button(menuPauseObject, "Resume", -0.5f, -1.6f, 0.8f, 0.2f).AddComponent<MenuItemResume>();
-        Button(menuPauseObject, "Main", 0.5f, -1.6f, 0.8f, 0.2f).AddComponent<MenuItemMain>();
         game.m_menuPause = menuPause;
 
-        GameObject menuGameOverObject = Make("MenuGameOver", 0f, 0f);
+        GameObject menuGameOverObject = MakeMenu("MenuGameOver", "GameOver", "Replay", -1.87f);
+        menuGameOverObject.transform.Find("Replay").gameObject.AddComponent<MenuItemReplay>();
         MenuGameOver menuGameOver = menuGameOverObject.AddComponent<MenuGameOver>();
         menuGameOver.m_gameOverSprites = MakeSprites("gameOver", ROLECTRLCODE.m_menuTitleCodes, 1f, 0.3f);
         menuGameOver.m_replaySprites = MakeSprites("replay", ROLECTRLCODE.m_menuItem01Codes, 0.8f, 0.2f);
         menuGameOver.m_mainSprites = MakeSprites("main", ROLECTRLCODE.m_menuItem02Codes, 0.8f, 0.2f);
         menuGameOver.m_darkScreen = darkScreen;
         menuGameOver.m_soundEffects = soundEffects;
-        Make("GameOver", 0f, 1f, menuGameOverObject).AddComponent<SpriteRenderer>();
-        Button(menuGameOverObject, "Replay", -0.5f, -1.87f, 0.8f, 0.2f).AddComponent<MenuItemReplay>();
-        Button(menuGameOverObject, "Main", 0.5f, -1.87f, 0.8f, 0.2f).AddComponent<MenuItemMain>();
         game.m_menuGameOver = menuGameOver;
 
         GameObject trainingObject = Make("Training", 0f, 0f);
@@ -285,6 +281,16 @@ public static class Scenes
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
         return go;
+    }
+
+    // A pause or game-over menu: its title, then its first item and Main side by side at height y.
+    private static GameObject MakeMenu(string name, string title, string item, float y)
+    {
+        GameObject menu = Make(name, 0f, 0f);
+        Make(title, 0f, 1f, menu).AddComponent<SpriteRenderer>();
+        Button(menu, item, -0.5f, y, 0.8f, 0.2f);
+        Button(menu, "Main", 0.5f, y, 0.8f, 0.2f).AddComponent<MenuItemMain>();
+        return menu;
     }
 
     // Digits in a row after an icon, with the sprites 0 to 9.

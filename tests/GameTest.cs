@@ -68,10 +68,7 @@ public abstract class GameTest : IDisposable
     // A click (swipe up) or right click (tap) on the centre of the object's collider.
     protected static void Click(Component target, bool tap = false)
     {
-        Collider2D collider = target.GetComponent<Collider2D>();
-        Vector3 scale = collider.transform.lossyScale;
-        Vector3 world = collider.transform.position + new Vector3(collider.center.x * scale.x, collider.center.y * scale.y, 0f);
-        Vector3 pixel = Camera.main.WorldToScreenPoint(world);
+        Vector3 pixel = Camera.main.WorldToScreenPoint(target.GetComponent<Collider2D>().bounds.center);
         Do(FormattableString.Invariant($"{(tap ? "rclick" : "click")} {pixel.x} {pixel.y}"));
     }
 

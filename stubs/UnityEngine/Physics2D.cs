@@ -6,7 +6,7 @@ namespace UnityEngine
         public Vector2 center = Vector2.zero;
 
         // The collider's centre in the world, after its object's scale.
-        internal Vector2 WorldCenter
+        protected Vector3 WorldCenter
         {
             get
             {
@@ -15,6 +15,9 @@ namespace UnityEngine
             }
         }
 
+        // The world box the collider covers, after its object's scale.
+        public abstract Bounds bounds { get; }
+
         public abstract bool OverlapPoint(Vector2 point);
     }
 
@@ -22,12 +25,19 @@ namespace UnityEngine
     {
         public Vector2 size = new Vector2(1f, 1f);
 
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 scale = transform.lossyScale;
+                return new Bounds(WorldCenter, new Vector3(size.x * Mathf.Abs(scale.x), size.y * Mathf.Abs(scale.y), 0f));
+            }
+        }
+
         public override bool OverlapPoint(Vector2 point)
         {
-            Vector3 scale = transform.lossyScale;
-            Vector2 c = WorldCenter;
-            return Mathf.Abs(point.x - c.x) <= size.x * Mathf.Abs(scale.x) / 2f
-                && Mathf.Abs(point.y - c.y) <= size.y * Mathf.Abs(scale.y) / 2f;
+            Bounds b = bounds;
+            return Mathf.Abs(point.x - b.center.x) <= b.size.x / 2f && Mathf.Abs(point.y - b.center.y) <= b.size.y / 2f;
         }
     }
 
@@ -35,11 +45,20 @@ namespace UnityEngine
     {
         public float radius = 0.5f;
 
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 scale = transform.lossyScale;
+                float diameter = 2f * radius * System.Math.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y));
+                return new Bounds(WorldCenter, new Vector3(diameter, diameter, 0f));
+            }
+        }
+
         public override bool OverlapPoint(Vector2 point)
         {
-            Vector3 scale = transform.lossyScale;
-            float r = radius * System.Math.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y));
-            return (point - WorldCenter).sqrMagnitude <= r * r;
+            Bounds b = bounds;
+            return ((Vector2)point - (Vector2)b.center).sqrMagnitude <= b.size.x * b.size.x / 4f;
         }
     }
 
