@@ -361,7 +361,7 @@ public class MainGame : MonoBehaviour{
 					&&!m_bMoleScratching
 						)
 			{
-				if((m_currentHole.m_attackTime-=Time.fixedDeltaTime)<=0.0f){
+				if((m_currentHole.m_attackTime-=Time.deltaTime)<=0.0f){
 					m_currentHole.m_holeState=30;
 					m_bMoleScratching=true;
 				}
@@ -372,7 +372,7 @@ public class MainGame : MonoBehaviour{
 					&&!m_bExplode
 						)
 			{
-				if((m_currentHole.m_attackTime-=Time.fixedDeltaTime)<=0.0f){
+				if((m_currentHole.m_attackTime-=Time.deltaTime)<=0.0f){
 					m_currentHole.m_holeState=40;
 					StartExplode();
 				}

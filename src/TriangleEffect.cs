@@ -254,6 +254,10 @@ public class TriangleEffect : MonoBehaviour
 
         transform.localPosition = Vector3.zero;
         transform.rotation = Quaternion.identity;
+        foreach (GameObject triangle in m_triangleList)
+        {
+            triangle.transform.localScale = new Vector3(1f, 1f, 1f);
+        }
     }
 
     private void Explode()

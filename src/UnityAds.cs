@@ -46,29 +46,25 @@ public class UnityAds : MonoBehaviour
             return;
         }
 
-        // On an unsupported platform m_bAds is cleared, and this script shows no ad and loads no
-        // scene.
-        if (Advertisement.isSupported)
+        // On an unsupported platform no ad gets ready, so the timeout below loads the Game scene.
+        if (Advertisement.isSupported && Advertisement.isInitialized && Advertisement.isReady())
         {
-            if (Advertisement.isInitialized && Advertisement.isReady())
-            {
-                ShowOptions showOptions = new ShowOptions();
-                // pause asks the ad service to pause the game while the ad plays; HandleShowResult
-                // then does the scene load.
-                showOptions.pause = true;
-                showOptions.resultCallback = HandleShowResult;
-                Advertisement.Show(null, showOptions);
-            }
-            else if (Time.timeSinceLevelLoad - m_startTime > m_timeout)
-            {
-                Global.m_maxLive = 2;
-                Global.GetAdsCount();
-                Application.LoadLevel("Game");
-            }
-            else
-            {
-                return;
-            }
+            ShowOptions showOptions = new ShowOptions();
+            // pause asks the ad service to pause the game while the ad plays; HandleShowResult
+            // then does the scene load.
+            showOptions.pause = true;
+            showOptions.resultCallback = HandleShowResult;
+            Advertisement.Show(null, showOptions);
+        }
+        else if (Time.timeSinceLevelLoad - m_startTime > m_timeout)
+        {
+            Global.m_maxLive = 2;
+            Global.GetAdsCount();
+            Application.LoadLevel("Game");
+        }
+        else
+        {
+            return;
         }
 
         m_bAds = false;

@@ -1,4 +1,5 @@
 // The game scene's jobs, played through the host's commands.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -99,6 +100,11 @@ public class GameTests : GameTest
         WaitUntil(() => Global.m_bGameOver, 10f);
         Assert.Equal(0, Get<int>(game, "m_live"));
         Assert.Contains("sound: Sounds/Sound03", Output.ToString());
+
+        // The rays that grew with the explosion are back to their size for the next effect.
+        TriangleEffect effect = Find<TriangleEffect>();
+        WaitUntil(() => !effect.m_bExplode, 5f);
+        Assert.All(Get<List<GameObject>>(effect, "m_triangleList"), triangle => Assert.Equal(Vector3.one, triangle.transform.localScale));
     }
 
     [Fact]

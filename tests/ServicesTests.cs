@@ -39,6 +39,7 @@ public class ServicesTests : GameTest
     [InlineData("Skipped", 2)]
     [InlineData("Failed", 2)]
     [InlineData("NotReady", 2)]
+    [InlineData("Unsupported", 2)]
     public void TheAdSetsTheLivesThenLoadsTheGame(string result, int lives)
     {
         Environment.SetEnvironmentVariable("ADS_RESULT", result);

@@ -1,6 +1,7 @@
 // Stands in for the Unity Ads service (UnityEngine.Advertisements): no ad is fetched or shown. Show
 // prints a line and calls back at once with the result that the ADS_RESULT environment variable
-// names: Finished (the default), Skipped or Failed; with ADS_RESULT=NotReady no ad is ever ready.
+// names: Finished (the default), Skipped or Failed; with ADS_RESULT=NotReady no ad is ever ready,
+// and with ADS_RESULT=Unsupported the platform is one that the service does not support.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -17,7 +18,7 @@ namespace UnityEngine.Advertisements
     {
         private static bool s_initialized;
 
-        public static bool isSupported { get { return true; } }
+        public static bool isSupported { get { return Setting != "Unsupported"; } }
         public static bool allowPrecache { get; set; }
         public static bool isInitialized { get { return s_initialized; } }
 
