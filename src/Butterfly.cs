@@ -63,7 +63,7 @@ public class Butterfly : MonoBehaviour {
 		{
 			case 0:
 
-				m_flyDelay = UnityEngine.Random.Range(50, 150) * 0.030303031f;
+				m_flyDelay = UnityEngine.Random.Range(50, 150) * GAMEDEFINE.TIMESCALE;
 
 				float x = 0;
 
@@ -110,7 +110,7 @@ public class Butterfly : MonoBehaviour {
 
 				if((m_flyDelay -= Time.deltaTime) <= 0)
 				{
-					m_flyDelay = UnityEngine.Random.Range(10, 15) * 0.030303031f;
+					m_flyDelay = UnityEngine.Random.Range(10, 15) * GAMEDEFINE.TIMESCALE;
 
 					switch(UnityEngine.Random.Range(0, 100) % 3)
 					{

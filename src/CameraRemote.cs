@@ -168,7 +168,7 @@ public class CameraRemote : MonoBehaviour {
 			m_sizeDelta = 0;
 		}
 
-		m_stepCount *= 0.030303031f;
+		m_stepCount *= GAMEDEFINE.TIMESCALE;
 
 		m_bTrace = true;
 	}
@@ -197,15 +197,15 @@ public class CameraRemote : MonoBehaviour {
 		}
 		else
 		{
-			transform.position = new Vector3(transform.position.x + m_xSpeed * (Time.deltaTime / 0.030303031f),
-			                                 transform.position.y + m_ySpeed * (Time.deltaTime / 0.030303031f),
+			transform.position = new Vector3(transform.position.x + m_xSpeed * (Time.deltaTime / GAMEDEFINE.TIMESCALE),
+			                                 transform.position.y + m_ySpeed * (Time.deltaTime / GAMEDEFINE.TIMESCALE),
 			                                 m_initPos.z);
 			
 			if(m_sizeDelta > 0)
 			{
 				if(m_sizeCurr > m_sizeDest)
 				{
-					m_sizeCurr -= m_sizeDelta * (Time.deltaTime / 0.030303031f);
+					m_sizeCurr -= m_sizeDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 
 					if(m_sizeCurr < m_sizeDest)
 					{
@@ -214,7 +214,7 @@ public class CameraRemote : MonoBehaviour {
 				}
 				else
 				{
-					m_sizeCurr += m_sizeDelta * (Time.deltaTime / 0.030303031f);
+					m_sizeCurr += m_sizeDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 
 					if(m_sizeCurr > m_sizeDest)
 					{

@@ -14,7 +14,7 @@ public class CodeAnimation {
 
 	private const int 				FPS = 33;
 
-	private int[]					m_labels 					= new int[20]; // 20 labels
+	private int[]					m_labels 					= new int[CTRLCODE.MAXLABELS];
 
 	private float					m_initXScale;
 	private float					m_initYScale;
@@ -142,14 +142,14 @@ public class CodeAnimation {
 		j = 0;
 		for(int i = 0; ; i++)
 		{
-			if(m_ctrlCodes[i] == 9001)
+			if(m_ctrlCodes[i] == CTRLCODE.LABEL)
 			{
 				m_labels[j++] = i + 1;
 				
-				if(j == 20)
+				if(j == CTRLCODE.MAXLABELS)
 					break;
 			}
-			else if(m_ctrlCodes[i] == 9003)
+			else if(m_ctrlCodes[i] == CTRLCODE.END)
 				break;
 		}
 	}
@@ -246,14 +246,14 @@ public class CodeAnimation {
 		{
 			if(m_xScaleCurr > m_xScaleDest)
 			{
-				m_xScaleCurr -= m_xScaleDelta * (Time.deltaTime / 0.030303031f);
+				m_xScaleCurr -= m_xScaleDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 				
 				if(m_xScaleCurr < m_xScaleDest)
 					m_xScaleCurr = m_xScaleDest;
 			}
 			else
 			{
-				m_xScaleCurr += m_xScaleDelta * (Time.deltaTime / 0.030303031f);
+				m_xScaleCurr += m_xScaleDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 				
 				if(m_xScaleCurr > m_xScaleDest)
 					m_xScaleCurr = m_xScaleDest;
@@ -264,14 +264,14 @@ public class CodeAnimation {
 		{
 			if(m_yScaleCurr > m_yScaleDest)
 			{
-				m_yScaleCurr -= m_yScaleDelta * (Time.deltaTime / 0.030303031f);
+				m_yScaleCurr -= m_yScaleDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 				
 				if(m_yScaleCurr < m_yScaleDest)
 					m_yScaleCurr = m_yScaleDest;
 			}
 			else
 			{
-				m_yScaleCurr += m_yScaleDelta * (Time.deltaTime / 0.030303031f);
+				m_yScaleCurr += m_yScaleDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 				
 				if(m_yScaleCurr > m_yScaleDest)
 					m_yScaleCurr = m_yScaleDest;
@@ -295,7 +295,7 @@ public class CodeAnimation {
 
 		if(m_bTrace && m_traceRotationDelta != 0f)
 		{
-			m_traceRotation += m_traceRotationDelta * (Time.deltaTime / 0.030303031f); // 計算旋轉的角度，如果沒有用到，在控制上也看不到
+			m_traceRotation += m_traceRotationDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE); // 計算旋轉的角度，如果沒有用到，在控制上也看不到
 			m_rotationDelta = m_traceRotation;
 		}
 		
@@ -321,7 +321,7 @@ public class CodeAnimation {
 			break;
 		case 1 :
 			{
-				float add = m_rotationDelta * (Time.deltaTime / 0.030303031f);
+				float add = m_rotationDelta * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 				
 				switch(m_axis)
 				{
@@ -363,7 +363,7 @@ public class CodeAnimation {
 		{
 			switch(m_ctrlCodes[m_ctrlCodeIndex])
 			{
-				case 9000 : // loop
+				case CTRLCODE.LOOP :
 					if(m_loopCount > 0)
 					{
 						if((--m_loopCount) == 0)
@@ -381,19 +381,19 @@ public class CodeAnimation {
 						GetNextCodeIndex();
 					}
 					break;
-				case 9001 :
+				case CTRLCODE.LABEL :
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9002 :
+				case CTRLCODE.SKIP :
 					m_ctrlCodeIndex += 1;
 					m_skipIndex = m_ctrlCodeIndex;
 					break;
-				case 9003 :
-				case 9004 :
+				case CTRLCODE.END :
+				case CTRLCODE.HALT :
 					m_bPlaying = false;
 					bCode = false;
 					break;
-				case 9019 :
+				case CTRLCODE.SCALE :
 					m_ctrlCodeIndex += 1;
 					
 					m_xScaleCurr = m_ctrlCodes[m_ctrlCodeIndex] / 100f;					
@@ -403,7 +403,7 @@ public class CodeAnimation {
 					m_yScaleCurr = m_xScaleCurr;
 					m_yScaleDest = m_xScaleCurr;
 					break;
-				case 9005 :
+				case CTRLCODE.XSCALECURR :
 					m_ctrlCodeIndex += 1;
 					
 					m_xScaleCurr = m_ctrlCodes[m_ctrlCodeIndex] / 10f;
@@ -413,7 +413,7 @@ public class CodeAnimation {
 					
 					m_xScaleDest = m_initXScale;
 					break;
-				case 9006 :
+				case CTRLCODE.YSCALECURR :
 					m_ctrlCodeIndex += 1;
 					
 					m_yScaleCurr = m_ctrlCodes[m_ctrlCodeIndex] / 10f;
@@ -423,7 +423,7 @@ public class CodeAnimation {
 					
 					m_yScaleDest = m_initYScale;
 					break;
-				case 9007 :
+				case CTRLCODE.XSCALEDEST :
 					m_ctrlCodeIndex += 1;
 					
 					m_xScaleDest = m_ctrlCodes[m_ctrlCodeIndex] / 10f;
@@ -433,7 +433,7 @@ public class CodeAnimation {
 					
 					m_xScaleCurr = m_initXScale;
 					break;
-				case 9008 :
+				case CTRLCODE.YSCALEDEST :
 					m_ctrlCodeIndex += 1;
 					
 					m_yScaleDest = m_ctrlCodes[m_ctrlCodeIndex] / 10f;
@@ -443,60 +443,60 @@ public class CodeAnimation {
 					
 					m_yScaleCurr = m_initYScale;
 					break;
-				case 9009 :
+				case CTRLCODE.ROTATION :
 					m_ctrlCodeIndex += 1;
 					m_rotation = m_ctrlCodes[m_ctrlCodeIndex];
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9010 :
+				case CTRLCODE.ROTATIONDELTA :
 					m_ctrlCodeIndex += 1;
 					m_rotationDelta = m_ctrlCodes[m_ctrlCodeIndex];
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9011 :
+				case CTRLCODE.HIDE :
 					m_ctrlCodeIndex += 1;
 					
 					m_renderer.enabled = false;
 					break;
-				case 9012 :
+				case CTRLCODE.SHOWUP :
 					m_ctrlCodeIndex += 1;
 					
 					m_renderer.enabled = true;
 					break;
-				case 9013 :
+				case CTRLCODE.ALPHA :
 					m_ctrlCodeIndex += 1;
 					m_alpha = m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9014 :
+				case CTRLCODE.HMIRROR2 :
 					m_ctrlCodeIndex += 1;
 					
 					m_bHMirror2 = !m_bHMirror2;
 					break;
-				case 9015 :
+				case CTRLCODE.VMIRROR2 :
 					m_ctrlCodeIndex += 1;
 					
 					m_bVMirror2 = !m_bVMirror2;
 					break;
-				case 9016 :
+				case CTRLCODE.ADDPOSX :
 					m_ctrlCodeIndex += 1;
 					
 					m_initPos.x += m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9017 :
+				case CTRLCODE.ADDPOSY :
 					m_ctrlCodeIndex += 1;
 					
 					m_initPos.y += m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9018:
+				case CTRLCODE.SIGNAL:
 					m_ctrlCodeIndex += 1;
 					
 					m_signal = m_ctrlCodes[m_ctrlCodeIndex] ;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9020 :
+				case CTRLCODE.STARTDELAYTOBLINKING :
 					m_ctrlCodeIndex += 1;
 					
 					m_delayToBlinkingDelay = m_ctrlCodes[m_ctrlCodeIndex] * (1f / FPS);
@@ -505,39 +505,39 @@ public class CodeAnimation {
 					m_bDelayToBlinking = true;
 					m_delayToBlinkingRendererEnabled = m_renderer.enabled;
 					break;
-				case 9021 :
+				case CTRLCODE.ENDDELAYTOBLINKING :
 					m_ctrlCodeIndex += 1;
 					m_bDelayToBlinking = false;
 					m_renderer.enabled = m_delayToBlinkingRendererEnabled;
 					break;
-				case 9022 :
+				case CTRLCODE.GOTOLABEL :
 					m_ctrlCodeIndex += 1;
 					m_goToLabel = m_ctrlCodes[m_ctrlCodeIndex];
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9023 :
+				case CTRLCODE.ADDALPHA :
 					m_ctrlCodeIndex += 1;
 					m_alpha += m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9024 :
+				case CTRLCODE.POSXDELTA :
 					m_ctrlCodeIndex += 1;
 					m_xPosDelta = m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9025 :
+				case CTRLCODE.POSYDELTA :
 					m_ctrlCodeIndex += 1;
 					m_yPosDelta = m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9026 :
+				case CTRLCODE.ROTATE :
 					m_ctrlCodeIndex ++;
 					
 					m_rotationMode = 1;
 					m_axis = m_ctrlCodes[m_ctrlCodeIndex ++];
 					m_rotationDelta = m_ctrlCodes[m_ctrlCodeIndex ++];
 					break;
-				case 9027 :
+				case CTRLCODE.RENDERERCOLOR :
 					m_ctrlCodeIndex ++;
 					m_renderer.color = new Color(
 						m_ctrlCodes[m_ctrlCodeIndex ++] / 255f, 
@@ -545,22 +545,22 @@ public class CodeAnimation {
 						m_ctrlCodes[m_ctrlCodeIndex ++] / 255f, 
 						m_renderer.color.a);
 					break;
-				case 9028 :
+				case CTRLCODE.ADDPOSXDELTA :
 					m_ctrlCodeIndex += 1;
 					m_xPosDelta += m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9029 :
+				case CTRLCODE.ADDPOSYDELTA :
 					m_ctrlCodeIndex += 1;
 					m_yPosDelta += m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9030 :
+				case CTRLCODE.SCALEFACTOR :
 					m_ctrlCodeIndex += 1;
 					m_scaleFactor = m_ctrlCodes[m_ctrlCodeIndex] / 100f;
 					m_ctrlCodeIndex += 1;
 					break;
-				case 9031 :
+				case CTRLCODE.ROTATIONAXIS :
 					m_ctrlCodeIndex += 1;
 					m_axis = m_ctrlCodes[m_ctrlCodeIndex];
 					m_ctrlCodeIndex += 1;
@@ -574,7 +574,7 @@ public class CodeAnimation {
 					{
 						int min = m_ctrlCodes[m_ctrlCodeIndex + 1];
 						int max = m_ctrlCodes[m_ctrlCodeIndex + 2];
-						m_spriteTime = (float)Random.Range(min, max) * (1f / FPS);
+						m_spriteTime = Random.Range(min, max) * (1f / FPS);
 						
 						m_ctrlCodeIndex += 3;
 					}
@@ -663,8 +663,8 @@ public class CodeAnimation {
 		}
 		else
 		{
-			m_initPos.x += m_xSpeed * (Time.deltaTime / 0.030303031f);
-			m_initPos.y += m_ySpeed * (Time.deltaTime / 0.030303031f);
+			m_initPos.x += m_xSpeed * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
+			m_initPos.y += m_ySpeed * (Time.deltaTime / GAMEDEFINE.TIMESCALE);
 		}
 	}
 
@@ -685,7 +685,7 @@ public class CodeAnimation {
 	public void HideAwhile(int delay)
 	{
 		m_bHideAwhile = true;
-		m_hideAwhileTime = (float)delay * (1f / FPS);
+		m_hideAwhileTime = delay * (1f / FPS);
 		
 		if(m_renderer != null)
 		{

@@ -1117,7 +1117,7 @@ public class MainGame : MonoBehaviour{
 			if(m_bEmptyHoles[i]){
 				Hole hole=m_holeList[i].GetComponent<Hole>();
 				hole.SetRoleType(ROLETYPE.GOLDENDAIKON);
-				hole.m_showUpDelay=0.030303031f;
+				hole.m_showUpDelay=GAMEDEFINE.TIMESCALE;
 				break;
 			}
 		}
