@@ -16,7 +16,7 @@ public class MainGame : MonoBehaviour{
 	List<GameObject> m_roleTraceList=new List<GameObject>();
 	List<GameObject> m_snakeList=new List<GameObject>();
 
-	bool[] m_bEmptyHoles=new bool[9];
+	bool[] m_bEmptyHoles=new bool[GAMEDEFINE.MAXHOLES];
 	int m_mainBranch;
 	int m_subBranch;
 	bool m_bPlay;
@@ -184,7 +184,7 @@ public class MainGame : MonoBehaviour{
 	}
 
 	void MakeHoles(){
-		for(int i=0;i<9;i++){
+		for(int i=0;i<GAMEDEFINE.MAXHOLES;i++){
 			GameObject newHole=Instantiate(m_prefabHole) as GameObject;
 			Hole hole=newHole.GetComponent<Hole>();
 			hole.m_holeNo=i;
@@ -194,7 +194,7 @@ public class MainGame : MonoBehaviour{
 	}
 
 	void MakeSnakes(){
-		for(int r=1;r<=3;r++){
+		for(int r=1;r<=GAMEDEFINE.MAXSNAKES;r++){
 			GameObject newSnake=Instantiate(m_prefabSnake) as GameObject;
 			Snake snake=newSnake.GetComponent<Snake>();
 			snake.m_roadNo=r;
@@ -214,8 +214,8 @@ public class MainGame : MonoBehaviour{
 			snake.Reset();
 		}
 
-		if(Global.m_gameLevel!=0){
-			Global.m_gameLevel=1;
+		if(Global.m_gameLevel!=GAMELEVEL.TRAINING){
+			Global.m_gameLevel=GAMELEVEL.BEGINNER;
 		}
 		Global.m_bPause=false;
 		Global.m_bHalt=false;
@@ -287,17 +287,17 @@ public class MainGame : MonoBehaviour{
 		}
 
 		switch(Global.m_gameLevel){
-		case 0:
+		case GAMELEVEL.TRAINING:
 			GetLevelDataTraining();
 			break;
-		case 1:
-		case 2:
-		case 3:
-		case 4:
-		case 5:
+		case GAMELEVEL.BEGINNER:
+		case GAMELEVEL.EASY:
+		case GAMELEVEL.NORMAL:
+		case GAMELEVEL.HARD:
+		case GAMELEVEL.NIGHTMARE:
 			GetLevelData();
 			break;
-		case 6:
+		case GAMELEVEL.BONUS:
 			GetLevelDataBonus();
 			break;
 		}
@@ -355,7 +355,7 @@ public class MainGame : MonoBehaviour{
 				EventPlayerTap();
 			}
 			else if(m_currentHole.m_roleType==ROLETYPE.MOLE
-			 		&&Global.m_gameLevel!=0
+			 		&&Global.m_gameLevel!=GAMELEVEL.TRAINING
 					&&m_currentHole.m_bShowUpComplete
 					&&m_currentHole.m_attackTime>0.0f
 					&&!m_bMoleScratching
@@ -378,7 +378,7 @@ public class MainGame : MonoBehaviour{
 				}
 				else{
 					if(m_currentHole.m_attackTime<=0.90909094f){
-						if(m_currentHole.m_cAnim.m_labelIndex!=6){
+						if(m_currentHole.m_cAnim.m_labelIndex!=(int)Role.Anim.ATTACK){
 							m_currentHole.m_cAnim.Start((int)Role.Anim.ATTACK);
 						}
 					}
@@ -429,56 +429,56 @@ public class MainGame : MonoBehaviour{
 					switch(m_currentHole.m_roleType){
 		
 					case ROLETYPE.DAIKON:
-						role.m_eventNo=3;
+						role.m_eventNo=HOLEEVENT.GOTDAIKON;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
-						PopUpScore(1,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
+						PopUpScore(GAMEDEFINE.GOTDAIKONSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 				
 					case ROLETYPE.DAIKONKING:
-						role.m_eventNo=4;
+						role.m_eventNo=HOLEEVENT.GOTDAIKONKING;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
-						PopUpScore(3,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
+						PopUpScore(GAMEDEFINE.GOTDAIKONKINGSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 
 					case ROLETYPE.DAIKONCLOCK:
-						role.m_eventNo=7;
+						role.m_eventNo=HOLEEVENT.GOTDAIKONCLOCK;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
 						break;
 
 					case ROLETYPE.DAIKONGLOVE:
-						role.m_eventNo=8;
+						role.m_eventNo=HOLEEVENT.GOTDAIKONGLOVE;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
 						break;
 
 					case ROLETYPE.BOMB:
-						role.m_eventNo=17;//吹き飛ばし
+						role.m_eventNo=HOLEEVENT.GOTBOMB;//吹き飛ばし
 						traceV.x=1.0f;
 						traceV.y=2.1f;
 						rotatePointToPoint=-720.0f;
 						break;
 
 					case ROLETYPE.CARROT:
-						role.m_eventNo=5;
+						role.m_eventNo=HOLEEVENT.GOTCARROT;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
-						PopUpScore(2,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
+						PopUpScore(GAMEDEFINE.GOTCARROTSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 
 					case ROLETYPE.CARROTKING:
-						role.m_eventNo=6;
+						role.m_eventNo=HOLEEVENT.GOTCARROTKING;
 						traceV.x=-1.2f;
 						traceV.y=2.1f;
 						rotatePointToPoint=45.0f;
-						PopUpScore(4,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
+						PopUpScore(GAMEDEFINE.GOTCARROTKINGSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y,0.0f));
 						break;
 					}
 					role.m_cAnim.StartTrace(traceV,0.15f,rotatePointToPoint,0.5f);
@@ -591,12 +591,12 @@ public class MainGame : MonoBehaviour{
 	void EventTapCount(){
 		switch(m_currentHole.m_roleType){
 		case ROLETYPE.DAIKON:
-			AddScoreTemp(-3);
-			PopUpScore(-3,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
+			AddScoreTemp(GAMEDEFINE.HITDAIKONSCORE);
+			PopUpScore(GAMEDEFINE.HITDAIKONSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
 			break;
 		case ROLETYPE.DAIKONKING:
-			AddScoreTemp(-9);
-			PopUpScore(-9,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
+			AddScoreTemp(GAMEDEFINE.HITDAIKONKINGSCORE);
+			PopUpScore(GAMEDEFINE.HITDAIKONKINGSCORE,new Vector3(m_currentHole.m_touchPos.x,m_currentHole.m_touchPos.y+0.2f,0.0f));
 			break;
 		}
 
@@ -646,7 +646,7 @@ public class MainGame : MonoBehaviour{
 
 	void GameLevelUpCheck(){
 		int[] nextExperiences=new int[]{0,200,500,1000,1700};
-		if(Global.m_gameLevel>0&&Global.m_gameLevel<5&&!m_bBonus){
+		if(Global.m_gameLevel>GAMELEVEL.TRAINING&&Global.m_gameLevel<GAMELEVEL.NIGHTMARE&&!m_bBonus){
 			if(Global.m_experience>nextExperiences[Global.m_gameLevel]){
 				Global.m_gameLevel++;
 			}
@@ -680,7 +680,7 @@ public class MainGame : MonoBehaviour{
 		m_bonusHealNumbers.Show(m_bonusHealCount,2,true);
 
 		m_bonusGameLevelTemp=Global.m_gameLevel;
-		Global.m_gameLevel=6;
+		Global.m_gameLevel=GAMELEVEL.BONUS;
 		m_bonusBranch=0;
 	}
 
@@ -737,7 +737,7 @@ public class MainGame : MonoBehaviour{
 				cnt++;
 			}
 		}
-		if(cnt==9){
+		if(cnt==GAMEDEFINE.MAXHOLES){
 			if(m_bonusPullCount>0){
 				m_triangleEffect.StartCelebrate();
 
@@ -909,7 +909,7 @@ public class MainGame : MonoBehaviour{
 		m_biteHurtBranch=0;
 
 		if(!m_itemGlove.m_bWork){
-			if(Global.m_gameLevel!=0){
+			if(Global.m_gameLevel!=GAMELEVEL.TRAINING){
 				AddLive(-1);
 			}
 			m_player.m_cAnim.Start((int)Player.Anim.BITEHURT);
@@ -928,7 +928,7 @@ public class MainGame : MonoBehaviour{
 	void EndBiteHurt(){
 		m_bHurt=false;
 		m_bBiteHurt=false;
-		if(Global.m_gameLevel==0){
+		if(Global.m_gameLevel==GAMELEVEL.TRAINING){
 			Global.m_experience++;
 		}
 	}
@@ -1053,7 +1053,7 @@ public class MainGame : MonoBehaviour{
 
 	void GetLevelDataTraining(){
 		int[] levelData={ROLETYPE.DAIKON,ROLETYPE.MOLE};
-		if(m_emptyHoleCount==9&&m_levelDataIndexTraining<levelData.Length){
+		if(m_emptyHoleCount==GAMEDEFINE.MAXHOLES&&m_levelDataIndexTraining<levelData.Length){
 			Hole hole=m_holeList[4].GetComponent<Hole>();
 			hole.SetRoleType(levelData[m_levelDataIndexTraining++]);
 		}
@@ -1063,33 +1063,33 @@ public class MainGame : MonoBehaviour{
 		int[] availableHoles=new int[]{0,5,6,6,7,8,0};
 		int[] levelData=null;
 		switch(Global.m_gameLevel){
-		case 0:
+		case GAMELEVEL.TRAINING:
 			break;
-		case 1:
+		case GAMELEVEL.BEGINNER:
 			levelData=LEVELDATA.m_beginners;
 			break;
-		case 2:
+		case GAMELEVEL.EASY:
 			levelData=LEVELDATA.m_easys;
 			break;
-		case 3:
+		case GAMELEVEL.NORMAL:
 			levelData=LEVELDATA.m_normals;
 			break;
-		case 4:
+		case GAMELEVEL.HARD:
 			levelData=LEVELDATA.m_hards;
 			break;
-		case 5:
+		case GAMELEVEL.NIGHTMARE:
 			levelData=LEVELDATA.m_nightmares;
 			break;
-		case 6:
+		case GAMELEVEL.BONUS:
 			break;
 		}
 		int outHoles=availableHoles[Global.m_gameLevel]+m_availableHoleNum;
-		if(outHoles>9){
-			outHoles=9;
+		if(outHoles>GAMEDEFINE.MAXHOLES){
+			outHoles=GAMEDEFINE.MAXHOLES;
 		}
-		int outHolesCount=outHoles-(9-m_emptyHoleCount);
+		int outHolesCount=outHoles-(GAMEDEFINE.MAXHOLES-m_emptyHoleCount);
 		while(outHolesCount>0){
-			int i= UnityEngine.Random.Range(0,9);
+			int i= UnityEngine.Random.Range(0,GAMEDEFINE.MAXHOLES);
 			if(m_bEmptyHoles[i]){
 				m_bEmptyHoles[i]=false;
 				Hole hole=m_holeList[i].GetComponent<Hole>();
@@ -1113,7 +1113,7 @@ public class MainGame : MonoBehaviour{
 			}
 		}
 		while(m_emptyHoleCount>0){
-			int i= UnityEngine.Random.Range(0,9);
+			int i= UnityEngine.Random.Range(0,GAMEDEFINE.MAXHOLES);
 			if(m_bEmptyHoles[i]){
 				Hole hole=m_holeList[i].GetComponent<Hole>();
 				hole.SetRoleType(ROLETYPE.GOLDENDAIKON);
@@ -1132,7 +1132,7 @@ public class MainGame : MonoBehaviour{
 			GameObject go=m_roleTraceList[n];
 			Role role=go.GetComponent<Role>();
 			if(!role.m_cAnim.m_bTrace){
-				if(Global.m_gameLevel!=0){
+				if(Global.m_gameLevel!=GAMELEVEL.TRAINING){
 					switch(role.m_eventNo){
 					
 					case 0:	
@@ -1141,25 +1141,25 @@ public class MainGame : MonoBehaviour{
 						break;//Hole->Hit(Blank)
 					case 2:	
 						break;//Hole->Swipe(Blank)
-					case 3:
-						AddScoreTemp(1);//DAIKON
+					case HOLEEVENT.GOTDAIKON:
+						AddScoreTemp(GAMEDEFINE.GOTDAIKONSCORE);
 						break;
-					case 4:	
-						AddScoreTemp(3);//DAIKONKING
+					case HOLEEVENT.GOTDAIKONKING:
+						AddScoreTemp(GAMEDEFINE.GOTDAIKONKINGSCORE);
 						break;
-					case 5:	
-						AddScoreTemp(2);//CARROT
+					case HOLEEVENT.GOTCARROT:
+						AddScoreTemp(GAMEDEFINE.GOTCARROTSCORE);
 						break;
-					case 6:	
-						AddScoreTemp(4);//CARROTKING
+					case HOLEEVENT.GOTCARROTKING:
+						AddScoreTemp(GAMEDEFINE.GOTCARROTKINGSCORE);
 						break;
-					case 7:
-						break;//DAIKONCLOCK
-					case 8:
-						m_itemGlove.StartWork();//DAIKONGLOVE
+					case HOLEEVENT.GOTDAIKONCLOCK:
+						break;
+					case HOLEEVENT.GOTDAIKONGLOVE:
+						m_itemGlove.StartWork();
 						m_soundEffects.Play_Heal();
 						break;
-					case 17:
+					case HOLEEVENT.GOTBOMB:
 						break;//Bomb Swipe
 					}
 				}
@@ -1206,7 +1206,7 @@ public class MainGame : MonoBehaviour{
 		for(int i=countMove;i<outSnakes;i++){
 			int idx;
 			do{
-				idx=UnityEngine.Random.Range(0,100)%3;
+				idx=UnityEngine.Random.Range(0,100)%GAMEDEFINE.MAXSNAKES;
 				snake=m_snakeList[idx].GetComponent<Snake>();
 			}while(snake.m_bMove);
 			
