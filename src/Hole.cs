@@ -37,7 +37,7 @@ public class Hole : MonoBehaviour
 	private float m_roleShowY;
 	private float m_rolePullY;
 
-	[HideInInspector] public int m_roleType = 0;
+	[HideInInspector] public int m_roleType = ROLETYPE.EMPTY;
 	[HideInInspector] public int m_holeState = 0;
 	
 	private SpriteRenderer m_renderer;
@@ -89,7 +89,7 @@ public class Hole : MonoBehaviour
 
 	public void Reset()
 	{
-		m_roleType = 0; // daikon or mole or carrot or bomb ...
+		m_roleType = ROLETYPE.EMPTY; // daikon or mole or carrot or bomb ...
 		m_holeState = 0;
 		
 		m_cAnim.StopAndHide();
@@ -118,7 +118,7 @@ public class Hole : MonoBehaviour
 			return;
 		}
 		
-		if (m_roleType == 0)
+		if (m_roleType == ROLETYPE.EMPTY)
 		{
 			if (m_cAnim.m_bPlaying == true)
 			{
@@ -196,7 +196,7 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 
 				m_swipeUpCount = 1;
 				m_tapCount = -1;
@@ -204,12 +204,12 @@ public class Hole : MonoBehaviour
 				m_goBackTime = 0;
 				break;
 
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 
 				m_swipeUpCount = 1;
 				m_tapCount = 1;
@@ -225,15 +225,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 2;
 				m_tapCount = 1;
@@ -249,15 +249,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 2;
 				m_tapCount = 1;
@@ -272,15 +272,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 2;
 				m_tapCount = 1;
@@ -295,15 +295,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = -1;
 				m_tapCount = 1;
@@ -318,15 +318,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = -1;
 				m_tapCount = 1;
@@ -341,15 +341,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 1;
 				m_tapCount = -1;
@@ -365,7 +365,7 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 
 				m_swipeUpCount = -1;
 				m_tapCount = 1;
@@ -374,12 +374,12 @@ public class Hole : MonoBehaviour
 				m_attackTime = 0;
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 1;
 				m_tapCount = 1;
@@ -395,15 +395,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = -1;
 				m_tapCount = 1;
@@ -418,15 +418,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 1;
 				m_tapCount = 1;
@@ -442,15 +442,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = 2;
 				m_tapCount = 1;
@@ -466,15 +466,15 @@ public class Hole : MonoBehaviour
 
 			switch (Global.m_gameLevel)
 			{
-			case 0: // playTeach
+			case GAMELEVEL.TRAINING:
 				break;
 				
-			case 1 : // easy
-			case 2 : // easy
-			case 3 : // easy
-			case 4 : // easy
-			case 5 : // hard
-			case 6 : // hard
+			case GAMELEVEL.BEGINNER:
+			case GAMELEVEL.EASY:
+			case GAMELEVEL.NORMAL:
+			case GAMELEVEL.HARD:
+			case GAMELEVEL.NIGHTMARE:
+			case GAMELEVEL.BONUS:
 				
 				m_swipeUpCount = -1;
 				m_tapCount = 1;
@@ -742,7 +742,7 @@ public class Hole : MonoBehaviour
 			return;
 		}
 
-		if (Global.m_gameLevel == 0 && m_bShowUpComplete == false)
+		if (Global.m_gameLevel == GAMELEVEL.TRAINING && m_bShowUpComplete == false)
 		{
 			m_touchSwipeDir = -1;
 
