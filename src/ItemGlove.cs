@@ -40,12 +40,12 @@ public class ItemGlove : MonoBehaviour
 	{
 		if (m_bWork == true)
 		{
-			m_workTime += 10;
+			m_workTime += GAMEDEFINE.ITEMGLOVETIME;
 		}
 		else
 		{
 			m_bWork = true;
-			m_workTime = 10;
+			m_workTime = GAMEDEFINE.ITEMGLOVETIME;
 		}
 		
 		m_workBranch = 0;

@@ -120,7 +120,7 @@ public class TitleMenu : MonoBehaviour {
 				case 0:
 					break;
 				case 1:
-					Global.m_gameMode = 0;
+					Global.m_gameMode = GAMEDEFINE.MODE1;
 					Application.LoadLevel("Game");
 					break;
 				case 2:				//しゅり

@@ -50,7 +50,7 @@ public class Training : MonoBehaviour
     {
         // Only level 0 starts the tutorial; the last step sets the level to 1, so it does not
         // start again.
-        if (Global.m_gameLevel == 0)
+        if (Global.m_gameLevel == GAMELEVEL.TRAINING)
         {
             m_bTip = true;
             m_tipBranch = 0;
@@ -80,14 +80,14 @@ public class Training : MonoBehaviour
                 {
                     Global.m_bTipOk = false;
                     m_player.SetPosition(new Vector3(0f, -0.14f, 0f));
-                    m_player.m_cAnim.Start(4);
+                    m_player.m_cAnim.Start((int)Player.Anim.SWIPEUP);
                     // The prompt object is moved first and SyncPosition then copies that position
                     // into the tip animation; every step keeps this order.
                     transform.position = new Vector3(0.1f, -0.84f, 0f);
                     m_cAnimTip.SyncPosition();
                     m_cAnimTip.Start(0);
-                    // About 0.45 seconds, counted down only while the player's animation 4 is
-                    // stopped, between replays of the demonstration.
+                    // About 0.45 seconds, counted down only while the player's swipe-up animation
+                    // is stopped, between replays of the demonstration.
                     m_tipDelay = 2.75f / 6.05f;
                     m_tipBranch++;
                 }
@@ -101,8 +101,8 @@ public class Training : MonoBehaviour
                 }
                 else
                 {
-                    // Until experience reaches 1, animation 4 replays from the same fixed
-                    // position, and the delay is reset after each replay.
+                    // Until experience reaches 1, the swipe-up animation replays from the same
+                    // fixed position, and the delay is reset after each replay.
                     if (!m_player.m_cAnim.m_bPlaying)
                     {
                         m_tipDelay -= Time.deltaTime;
@@ -110,7 +110,7 @@ public class Training : MonoBehaviour
                         {
                             m_tipDelay = 2.75f / 6.05f;
                             m_player.SetPosition(new Vector3(0f, -0.14f, 0f));
-                            m_player.m_cAnim.Start(4);
+                            m_player.m_cAnim.Start((int)Player.Anim.SWIPEUP);
                         }
                     }
                 }
@@ -157,7 +157,7 @@ public class Training : MonoBehaviour
                 if (Global.m_experience == 3)
                 {
                     Global.m_experience = 0;
-                    Global.m_gameLevel = 1;
+                    Global.m_gameLevel = GAMELEVEL.BEGINNER;
                     EndTip();
                 }
                 break;
