@@ -27,8 +27,7 @@ public static class Global
 	{
 		if (PlayerPrefs.GetString("Key") == m_playerPrefsKey)
 		{
-			int getHiScore = PlayerPrefs.GetInt ("HiScore");
-			m_hiScore = getHiScore;
+			m_hiScore = PlayerPrefs.GetInt ("HiScore");
 		}
 		else
 		{
@@ -64,7 +63,6 @@ public static class Global
 		Application.CaptureScreenshot("F:/3D Study/MyUnity/ScreenshotOnPC/DaikonAndMole/" + str);
 	}
 
-	static System.Action<bool> jt;
 	public static void GPG_PostScoreToLeaderboard(int score)
 	{
 		if (Social.localUser.authenticated == false)

@@ -57,7 +57,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acButtonPressed = Resources.Load("Sounds/Sound01") as AudioClip;
 		//音源を作成 
-		m_asButtonPressed = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asButtonPressed = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asButtonPressed.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -68,7 +68,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acButtonConfirmed = Resources.Load("Sounds/Sound02") as AudioClip;
 		//音源を作成 
-		m_asButtonConfirmed = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asButtonConfirmed = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asButtonConfirmed.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -79,7 +79,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acBoom = Resources.Load("Sounds/Sound03") as AudioClip;
 		//音源を作成 
-		m_asBoom = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asBoom = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asBoom.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -90,7 +90,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acPullOut = Resources.Load("Sounds/Sound17") as AudioClip;
 		//音源を作成 
-		m_asPullOut = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asPullOut = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asPullOut.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -101,7 +101,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acDaikonHit = Resources.Load("Sounds/Sound05") as AudioClip;
 		//音源を作成 
-		m_asDaikonHit = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asDaikonHit = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asDaikonHit.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -112,7 +112,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acCactusHit = Resources.Load("Sounds/CactusHit") as AudioClip;
 		//音源を作成 
-		m_asCactusHit = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asCactusHit = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asCactusHit.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -123,7 +123,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acMoleHit = Resources.Load("Sounds/Sound07") as AudioClip;
 		//音源を作成 
-		m_asMoleHit = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asMoleHit = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asMoleHit.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -134,7 +134,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acGetRidOf = Resources.Load("Sounds/Sound08") as AudioClip;
 		//音源を作成 
-		m_asGetRidOf = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asGetRidOf = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asGetRidOf.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -145,7 +145,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acHit = Resources.Load("Sounds/Sound09") as AudioClip;
 		//音源を作成 
-		m_asHit = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asHit = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asHit.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -156,7 +156,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acAlarm = Resources.Load("Sounds/Sound10") as AudioClip;
 		//音源を作成 
-		m_asAlarm = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asAlarm = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asAlarm.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -167,7 +167,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acPull = Resources.Load("Sounds/Sound11") as AudioClip;
 		//音源を作成 
-		m_asPull = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asPull = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asPull.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -178,7 +178,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acBombHit = Resources.Load("Sounds/Sound12") as AudioClip;
 		//音源を作成 
-		m_asBombHit = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asBombHit = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asBombHit.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -189,7 +189,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acScore = Resources.Load("Sounds/Sound13") as AudioClip;
 		//音源を作成 
-		m_asScore = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asScore = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asScore.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -200,7 +200,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acWinBonus = Resources.Load("Sounds/Sound14") as AudioClip;
 		//音源を作成 
-		m_asWinBonus = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asWinBonus = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asWinBonus.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -211,7 +211,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acBiteHurt = Resources.Load("Sounds/Sound15") as AudioClip;
 		//音源を作成 
-		m_asBiteHurt = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asBiteHurt = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asBiteHurt.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -222,7 +222,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acPullHurt = Resources.Load("Sounds/Sound16") as AudioClip;
 		//音源を作成 
-		m_asPullHurt = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asPullHurt = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asPullHurt.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -233,7 +233,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acHeal = Resources.Load("Sounds/Sound18") as AudioClip;
 		//音源を作成 
-		m_asHeal = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asHeal = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asHeal.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -244,7 +244,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acGotItem = Resources.Load("Sounds/Sound22") as AudioClip;
 		//音源を作成 
-		m_asGotItem = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asGotItem = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asGotItem.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -255,7 +255,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acScratch = Resources.Load("Sounds/Sound19") as AudioClip;
 		//音源を作成 
-		m_asScratch = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asScratch = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asScratch.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -266,7 +266,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acMoleRoar = Resources.Load("Sounds/Sound20") as AudioClip;
 		//音源を作成 
-		m_asMoleRoar = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asMoleRoar = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asMoleRoar.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -277,7 +277,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acTick = Resources.Load("Sounds/Sound21") as AudioClip;
 		//音源を作成 
-		m_asTick = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asTick = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asTick.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -288,7 +288,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acReady = Resources.Load("Sounds/Ready") as AudioClip;
 		//音源を作成 
-		m_asReady = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asReady = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asReady.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
@@ -299,7 +299,7 @@ public class SoundEffects : MonoBehaviour {
 		//リソースファイルから読み込み
 		m_acGo = Resources.Load("Sounds/Go") as AudioClip;
 		//音源を作成 
-		m_asGo = gameObject.AddComponent<AudioSource>() as AudioSource;
+		m_asGo = gameObject.AddComponent<AudioSource>();
 		//最小距離設定
 		m_asGo.minDistance = 100.0f;
 		//読み込んだ音源情報をセット
